@@ -1,0 +1,28 @@
+using UnityEngine;
+
+public class Dodgeball : MonoBehaviour {
+	
+	float forward;
+	float verticalMove;
+	
+	public void Fire(Vector2 force) {
+		forward = force.x;
+		verticalMove = force.y;
+		
+		Debug.Log ("fire: " + forward + ", " + verticalMove);
+	}
+	
+	void FixedUpdate() {
+		rigidbody2D.velocity = new Vector2(forward, verticalMove);
+		
+		Vector3 lessCam = GameObject.Find("Main Camera").camera.ScreenToWorldPoint(new Vector3((float)Screen.width * -1f, 0)); //left side of screen
+		Vector3 moreCam = GameObject.Find("Main Camera").camera.ScreenToWorldPoint(new Vector3((float)Screen.width * 2f, 0)); //right side of screen
+		if ((gameObject.transform.position.x < lessCam.x) || (gameObject.transform.position.x > moreCam.x)) {
+			DestroyObject(gameObject);
+		}
+	}
+	
+	void OnCollisionEnter2D(Collision2D coll) {
+        verticalMove *= -1f; //just change the direction
+    }
+}

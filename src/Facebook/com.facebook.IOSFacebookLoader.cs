@@ -1,0 +1,17 @@
+/*
+ * iOS Facebook loader whose fb property fetches the IOSFacebook component, adding one when none
+ * exists.
+ */
+using FB;
+
+namespace Facebook {
+  public class IOSFacebookLoader : CompiledFacebookLoader {
+    public IOSFacebookLoader(): base () {
+    }
+    protected override IFacebook fb {
+      get {
+        return FBComponentFactory.GetComponent<IOSFacebook>(IfNotExist.AddNew);
+      }
+    }
+  }
+}
