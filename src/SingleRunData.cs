@@ -313,6 +313,23 @@ public class SingleRunData : MonoBehaviour {
 		// convert all level specific data to user data
 		LithiumUser user = (LithiumUser)ServiceLocator.getUserData().getUser();
 		user.tipperz += tipperzCollected;
+		Soomla.StoreInventory.GiveItem(Soomla.Example.TipperzStore.TIPPERZ_CURRENCY_ITEM_ID, tipperzCollected);
+		
+		// feed the level's records and the general totals, then save
+		float distance = getDistance();
+		LevelRecord record = user.getLevel(gm.SelectedLevel);
+		record.distance = Mathf.Max(record.distance, distance);
+		record.tipperz = System.Math.Max(record.tipperz, tipperzCollected);
+		record.tokens = System.Math.Max(record.tokens, tokens);
+		record.totalDistance += distance;
+		record.totalTipperz += tipperzCollected;
+		record.totalTokens += tokens;
+		record.deaths++;
+		user.totalDistance += distance;
+		user.totalTipperz += tipperzCollected;
+		user.totalTokens += tokens;
+		user.timesDied++;
+		ServiceLocator.getUserData().saveUser(user);
 		
 		// destroy game object
 		Destroy(gameObject);
@@ -370,7 +387,7 @@ public class SingleRunData : MonoBehaviour {
 				break;
 			case Prize.RESTART:
 				user.hallPasses++;
-				Soomla.StoreInventory.GiveItem("trampoline",1);
+				Soomla.StoreInventory.GiveItem("item_82",1);
 				ServiceLocator.getUserData().saveUser(user);
 				break;
 		default:
@@ -384,6 +401,7 @@ public class SingleRunData : MonoBehaviour {
 		// actually use a hall pass
 		LithiumUser user = (LithiumUser)ServiceLocator.getUserData().getUser();
 		user.hallPasses--;
+		Soomla.StoreInventory.TakeItem("item_82", 1);
 		
 		// send stuff back to the game
 		pc.respawn();

@@ -106,6 +106,7 @@ namespace Soomla.Example {
 		}
 		
 		public void onGoodBalanceChanged(VirtualGood good, int balance, int amountAdded) {
+			SoomlaLocalStoreInfo.UpdateItemBalance(good.ItemId);
 			Debug.Log(" Soomla Event Handler: onGoodBalanceChanged");
 		}
 		

@@ -1,0 +1,8 @@
+public enum Action
+{
+	STANDARD,
+	BOOST,
+	MAGNET,
+	FALL,
+	TRANSITION
+}

@@ -1,0 +1,5 @@
+public enum Characters
+{
+	TIPPER,
+	PIPPA
+}

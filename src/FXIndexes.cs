@@ -1,0 +1,9 @@
+// Indices into FXManager.tracks.
+public enum FXIndexes
+{
+	PLAYER_SWISH_SOUND = 0,
+	PLAYER_DIE_EXPLOSION = 1,
+	MENU_BUTTON_SELECT = 2,
+	PLAYER_ACTIVATE_SHIELD = 4,
+	MAG_BOOST_SOUND = 5
+}

@@ -1,0 +1,9 @@
+public enum LevelStates
+{
+	TUTORIAL,
+	RUNNING,
+	PAUSED,
+	FORTUNE_TELLER,
+	RESULTS,
+	NEXT
+}

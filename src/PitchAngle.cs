@@ -1,0 +1,6 @@
+public enum PitchAngle
+{
+	LEVEL,
+	ASCEND,
+	DESCEND
+}

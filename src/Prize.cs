@@ -1,0 +1,8 @@
+public enum Prize
+{
+	TIPPERZ1,
+	TIPPERZ10,
+	TIPPERZ100,
+	HEADSTART,
+	RESTART
+}

@@ -1,0 +1,6 @@
+public enum SequenceType
+{
+	DRONELAND,
+	TIPPERFLOOD,
+	OTHER
+}
