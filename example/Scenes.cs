@@ -275,7 +275,7 @@ public static class Scenes
 		GameObject wall = Make("WallImage");
 		wall.AddComponent<SpriteRenderer>().size = new Vector3(50, 60, 0);
 		generator.bgList = new List<Object> { Prefab(wall) };
-		generator.wallImages = new List<Sprite> { new Sprite("wall0"), new Sprite("wall1"), new Sprite("wall2") };
+		generator.wallImages = Enumerable.Range(0, 6).Select(i => new Sprite("wall" + i)).ToList();
 		generator.bgWidth = 50;
 		GameObject parallax = Make("ParallaxImage");
 		parallax.AddComponent<Renderer>().size = new Vector3(150, 40, 0);
