@@ -74,13 +74,15 @@ public abstract class GameTest : IDisposable
 		Assert.True(RunUntil(() => Drawn("Shop") != null, 6));
 	}
 
-	// Tipper, then the level at index of level select (0 is the hall), started by a tap.
-	protected static SingleRunData ToLevel(int index = 0)
+	// Tipper, then the level at index of level select (0 is the hall), in its tutorial;
+	// beforeStart runs once the level is built, before its scripts' Start.
+	protected static SingleRunData ToLevel(int index = 0, System.Action beforeStart = null)
 	{
 		ToCharacterSelect();
 		Tap(600, 540);
 		Host.Frame();
 		Tap(320 + 640 * (index % 3), 270 + 540 * (index / 3));
+		beforeStart?.Invoke();
 		Host.Frame();
 		return Find<SingleRunData>("RunDataObject");
 	}
