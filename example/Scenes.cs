@@ -136,12 +136,12 @@ public static class Scenes
 	}
 
 	// A pickup, hazard or coin: a trigger box, and a body when it moves itself.
-	static GameObject Piece(string name, float x, float y, GameObject parent, float size = 3, bool body = false)
+	static GameObject Piece(string name, float x, float y, GameObject parent, float width = 3, float height = 3, bool body = false)
 	{
 		GameObject go = Make(name, x, y, parent);
-		go.AddComponent<Renderer>().size = new Vector3(size, size, 0);
+		go.AddComponent<Renderer>().size = new Vector3(width, height, 0);
 		BoxCollider2D box = go.AddComponent<BoxCollider2D>();
-		box.size = new Vector2(size, size);
+		box.size = new Vector2(width, height);
 		box.isTrigger = true;
 		if (body)
 			go.AddComponent<Rigidbody2D>().gravityScale = 0;
@@ -158,7 +158,7 @@ public static class Scenes
 	}
 
 	// Sequences stand at the top of the band (pickHeight puts their root at maxVertPoint.y): local y
-	// -42 runs along the floor, -20 to -2 is the air above it.
+	// -42 runs along the floor, above -30 is the air, where a wall closes every sequence.
 	static GameObject MakeSequence(string name, SequenceType type, int weight, params System.Action<GameObject>[] parts)
 	{
 		GameObject root = Make(name);
@@ -167,6 +167,7 @@ public static class Scenes
 		s.weight = weight;
 		for (int i = 0; i < 5; i++)
 			Collect(CollectibleItems.COIN, i * 6, -42, root);
+		Piece("Wall", 50, -13.5f, root, 6, 33).AddComponent<Damage>();
 		foreach (System.Action<GameObject> part in parts)
 			part(root);
 		return Prefab(root);
@@ -174,7 +175,7 @@ public static class Scenes
 
 	static void Drone(GameObject root, float x, float y)
 	{
-		GameObject drone = Piece("Drone", x, y, root, 4, true);
+		GameObject drone = Piece("Drone", x, y, root, 4, 4, true);
 		drone.AddComponent<Hazard>();
 		Patroller p = drone.AddComponent<Patroller>();
 		p.vertical = true;
@@ -186,13 +187,13 @@ public static class Scenes
 	{
 		return new List<Object>
 		{
-			MakeSequence("Coins", SequenceType.OTHER, 5, r => Drone(r, 40, -6)),
-			MakeSequence("Drones", SequenceType.DRONELAND, 3, r => Drone(r, 20, -8), r => Drone(r, 50, -14), r => Drone(r, 80, -4)),
-			MakeSequence("TipperFlood", SequenceType.TIPPERFLOOD, 2, r => { for (int i = 0; i < 10; i++) Collect(CollectibleItems.COIN, 30 + i * 5, -40, r, 2); }),
-			MakeSequence("Shield", SequenceType.OTHER, 2, r => Collect(CollectibleItems.SHIELD, 40, -42, r), r => Drone(r, 70, -8)),
-			MakeSequence("Boost", SequenceType.OTHER, 2, r => Collect(CollectibleItems.BOOST, 40, -42, r), r => Drone(r, 70, -8)),
-			MakeSequence("Magnet", SequenceType.OTHER, 2, r => Collect(CollectibleItems.MAGNET, 40, -42, r), r => Drone(r, 70, -8)),
-			MakeSequence("Wall", SequenceType.OTHER, 3, r => Collect(CollectibleItems.TOKEN, 40, -42, r), r => Piece("Wall", 70, -10, r, 8).AddComponent<Damage>()),
+			MakeSequence("Coins", SequenceType.OTHER, 5),
+			MakeSequence("Drones", SequenceType.DRONELAND, 3, r => Drone(r, 70, -6), r => Drone(r, 85, -14)),
+			MakeSequence("TipperFlood", SequenceType.TIPPERFLOOD, 2, r => { for (int i = 0; i < 10; i++) Collect(CollectibleItems.COIN, 60 + i * 3, -40, r, 2); }),
+			MakeSequence("Shield", SequenceType.OTHER, 2, r => Collect(CollectibleItems.SHIELD, 36, -42, r)),
+			MakeSequence("Boost", SequenceType.OTHER, 2, r => Collect(CollectibleItems.BOOST, 36, -42, r)),
+			MakeSequence("Magnet", SequenceType.OTHER, 2, r => Collect(CollectibleItems.MAGNET, 36, -42, r)),
+			MakeSequence("Token", SequenceType.OTHER, 3, r => Collect(CollectibleItems.TOKEN, 36, -42, r)),
 		};
 	}
 
@@ -217,7 +218,7 @@ public static class Scenes
 
 	static Object Coach()
 	{
-		GameObject ball = Piece("Dodgeball", 0, 0, null, 4, true);
+		GameObject ball = Piece("Dodgeball", 0, 0, null, 4, 4, true);
 		ball.GetComponent<BoxCollider2D>().isTrigger = false;
 		ball.AddComponent<Dodgeball>();
 		ball.AddComponent<Damage>();
@@ -226,7 +227,7 @@ public static class Scenes
 
 	static Object Teacher()
 	{
-		GameObject plane = Piece("PaperPlane", 0, 0, null, 4, true);
+		GameObject plane = Piece("PaperPlane", 0, 0, null, 4, 4, true);
 		plane.AddComponent<PaperPlane>();
 		plane.AddComponent<Damage>();
 		GameObject boss = Boss("Teacher", "TeacherAI", Prefab(plane));
