@@ -366,6 +366,7 @@ public class LevelGenerator : MonoBehaviour
 				SequenceType deadly = sequencePool[check].GetComponent<Sequence>().type;
 				if (deadly == SequenceType.DRONELAND)
 				{
+					bossBountyAvailable--;
 					return check;
 				}
 				if (deadly == SequenceType.OTHER || deadly == SequenceType.TIPPERFLOOD)
@@ -382,6 +383,7 @@ public class LevelGenerator : MonoBehaviour
 				SequenceType seqType = sequencePool[check].GetComponent<Sequence>().type;
 				if (seqType == SequenceType.TIPPERFLOOD)
 				{
+					bossBountyAvailable--;
 					return check;
 				}
 				if (seqType == SequenceType.OTHER || seqType == SequenceType.DRONELAND)
