@@ -2,7 +2,8 @@
  * The level's heads-up display, on the Main Camera. By the run's state it shows the tutorial, the
  * run's counts with Pause and Boost, the fortune teller, the results with a hall-pass respawn, and
  * at NEXT hands the run to the profile and returns to level select. buttonBeingPressed is true from
- * the OnGUI in which a HUD button is pressed until the next OnGUI, so that tap doesn't lift the player.
+ * the OnGUI in which a HUD button is pressed until the next OnGUI, and while paused, so that a tap on
+ * the HUD or the pause menu doesn't lift the player.
  */
 using UnityEngine;
 
@@ -49,6 +50,10 @@ public class HUDLayer : MonoBehaviour
 				{
 					sr.useBoost();
 				}
+				break;
+			case LevelStates.PAUSED:
+				// the settings menu is on screen, and its taps don't lift the player either
+				buttonBeingPressed = true;
 				break;
 			case LevelStates.FORTUNE_TELLER:
 				GUI.Label(new Rect(Screen.width*0.2f, Screen.height*0.1f, Screen.width*0.6f, Screen.height*0.1f), "Fortune teller - tokens: " + sr.getTokens());
