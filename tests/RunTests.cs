@@ -1,4 +1,5 @@
 using System.IO;
+using System.Linq;
 using SimpleJSON;
 using Soomla;
 using UnityEngine;
@@ -134,5 +135,21 @@ public class RunTests : GameTest
 		Assert.Equal(5, hall.deaths);
 		Assert.Equal(500, Saved()["records"]["levels"]["hallWay"]["distance"].AsFloat);
 		Assert.Equal(0, afterPause);
+	}
+
+	// A stocked magnet is used at the start, and coins in its field are pulled to the player.
+	[Fact]
+	public void StockedMagnetPullsCoins()
+	{
+		SingleRunData sr = ToLevel(0, () =>
+		{
+			user.magnet = 1;
+			StoreInventory.GiveItem("item_102", 1);
+		});
+		Assert.True(sr.magnetOn());
+		TapButton("Tap to fly!");
+		LevelGenerator world = Find<LevelGenerator>("World");
+		Assert.True(RunUntil(() => world.sequenceList.Select(p => GameObject.Find(p.name + "(Clone)")).Where(g => g != null)
+			.Any(g => g.transform.Cast<Transform>().Any(t => t.GetComponent<Collectible>() != null && t.GetComponent<Collectible>().pulled)), 15));
 	}
 }
