@@ -20,6 +20,8 @@ public static class Program
 	public static void Main()
 	{
 		Host.Reset();
+		Screen.width = 1920;
+		Screen.height = 1080;
 		Application.persistentDataPath = Environment.GetEnvironmentVariable("PERSISTENT_DATA_PATH")
 			?? Path.Combine(Environment.GetFolderPath(Environment.SpecialFolder.LocalApplicationData), "runner");
 		Directory.CreateDirectory(Application.persistentDataPath);
