@@ -39,7 +39,6 @@ namespace UnityEngine
 	{
 		public static float deltaTime;
 		public static float timeScale = 1;
-		public static float time { get { return (float)Host.scaledTime; } }
 	}
 
 	public static class Screen
@@ -91,8 +90,6 @@ namespace UnityEngine
 			}
 		}
 
-		public static int touchCount { get { return touches.Length; } }
-
 		public static bool GetMouseButton(int button)
 		{
 			return button == 0 && tap != null;
@@ -104,11 +101,7 @@ namespace UnityEngine
 		}
 	}
 
-	public class YieldInstruction
-	{
-	}
-
-	public class WaitForSeconds : YieldInstruction
+	public class WaitForSeconds
 	{
 		internal float seconds;
 

@@ -68,12 +68,6 @@ namespace UnityEngine
 				copy.AwakeAll();
 			return original is GameObject ? copy : copy.GetComponent(original.GetType());
 		}
-
-		public static Object Instantiate(Object original)
-		{
-			GameObject source = original as GameObject ?? ((Component)original).gameObject;
-			return Instantiate(original, source.transform.position, Quaternion.identity);
-		}
 	}
 
 	public sealed class GameObject : Object
@@ -214,7 +208,6 @@ namespace UnityEngine
 		internal bool awoken, started;
 
 		public Transform transform { get { return gameObject.transform; } }
-		public string tag { get { return gameObject.tag; } set { gameObject.tag = value; } }
 
 		public T GetComponent<T>() { return gameObject.GetComponent<T>(); }
 		public T[] GetComponents<T>() { return gameObject.GetComponents<T>(); }
