@@ -244,7 +244,8 @@ public static class Scenes
 		sa.animationName = "standardFlight";
 		sa.loop = true;
 		BoxCollider2D box = spine.AddComponent<BoxCollider2D>();
-		box.size = new Vector2(6, 8);
+		box.size = new Vector2(6, 14);
+		box.center = new Vector2(0, 3);
 		box.sharedMaterial = new PhysicsMaterial2D();
 		return Prefab(spine);
 	}

@@ -137,7 +137,7 @@ public class RunTests : GameTest
 		Assert.Equal(0, afterPause);
 	}
 
-	// A stocked magnet is used at the start, and coins in its field are pulled to the player.
+	// A stocked magnet is used at the start, and coins in its field are pulled to the player and counted.
 	[Fact]
 	public void StockedMagnetPullsCoins()
 	{
@@ -148,8 +148,10 @@ public class RunTests : GameTest
 		});
 		Assert.True(sr.magnetOn());
 		TapButton("Tap to fly!");
-		LevelGenerator world = Find<LevelGenerator>("World");
-		Assert.True(RunUntil(() => world.sequenceList.Select(p => GameObject.Find(p.name + "(Clone)")).Where(g => g != null)
-			.Any(g => g.transform.Cast<Transform>().Any(t => t.GetComponent<Collectible>() != null && t.GetComponent<Collectible>().pulled)), 15));
+		Collectible coin = null;
+		Assert.True(RunUntil(() => (coin = Host.objects.Select(g => g.GetComponent<Collectible>()).FirstOrDefault(c => c != null && c.pulled)) != null, 15));
+		int tipperz = sr.getTipperz();
+		Assert.True(RunUntil(() => !coin.gameObject.activeSelf, 3));
+		Assert.True(sr.getTipperz() >= tipperz + coin.value);
 	}
 }
