@@ -31,7 +31,7 @@ public class AnimationSequence : MonoBehaviour {
 		school = GameObject.Find("shot0");
 	}
 	
-	void OnGUI()
+	void Update()
 	{
 		if (first)
 		{
@@ -62,7 +62,7 @@ public class AnimationSequence : MonoBehaviour {
 	/// <summary>
 	/// Each run waits out the current shot and advances currentShotNum. Unless the list is
 	/// finished, it spawns the next shot and starts itself again with that shot's duration. With
-	/// three shots, shot 0 starts from OnGUI, then shot 1 plays, then shot 2 plays with last set.
+	/// three shots, shot 0 starts from Update, then shot 1 plays, then shot 2 plays with last set.
 	/// After shot 2 the index is 3 and the scene changes.
 	/// </summary>
 	IEnumerator cutToNext(float time)

@@ -47,11 +47,11 @@ public class CharacterSelection : MonoBehaviour
 		
 		Vector2 tempMin = Camera.main.WorldToScreenPoint (GameObject.Find("TipperCube").renderer.bounds.min);
 		Vector2 tempMax = Camera.main.WorldToScreenPoint (GameObject.Find("TipperCube").renderer.bounds.max);
-		tipperRect = new Rect(tempMin.x, tempMin.y, tempMax.x - tempMin.x, tempMax.y - tempMin.y);
+		tipperRect = new Rect(tempMin.x, Screen.height - tempMax.y, tempMax.x - tempMin.x, tempMax.y - tempMin.y);
 		
 		tempMin = Camera.main.WorldToScreenPoint (GameObject.Find("PippaCube").renderer.bounds.min);
 		tempMax = Camera.main.WorldToScreenPoint (GameObject.Find("PippaCube").renderer.bounds.max);
-		pippaRect = new Rect(tempMin.x, tempMin.y, tempMax.x - tempMin.x, tempMax.y - tempMin.y);
+		pippaRect = new Rect(tempMin.x, Screen.height - tempMax.y, tempMax.x - tempMin.x, tempMax.y - tempMin.y);
 		
 		Debug.Log("time: " + enterTime);
 		

@@ -18,10 +18,10 @@ public class FPS : MonoBehaviour
 		DontDestroyOnLoad(gameObject);
 	}
 	
-	void FixedUpdate()
+	void Update()
 	{
 		++frameCount;
-		dt += Time.deltaTime;
+		dt += Time.unscaledDeltaTime;
 		if (dt > 1.0f / updateRate)
 		{
 			fps = frameCount / dt;

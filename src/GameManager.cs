@@ -51,7 +51,7 @@ public class GameManager : MonoBehaviour {
 		StoreController.Initialize(new TipperzStore());
 	}
 	
-	void FixedUpdate ()
+	void Update ()
     {
         if (Input.GetKeyDown(KeyCode.Escape))
         Application.Quit();
@@ -117,9 +117,9 @@ public class GameManager : MonoBehaviour {
 	
 	public void displayAd() {
 		Debug.Log("open ad");
-		AndroidJavaClass jc = new AndroidJavaClass("com.unity3d.player.UnityPlayer");
-		AndroidJavaObject currentActivity = jc.GetStatic<AndroidJavaObject>("currentActivity");
-		using (ad = new AndroidJavaObject("com.unity.wrapper.LeadBoltUnity",currentActivity)) {
+		using (AndroidJavaClass jc = new AndroidJavaClass("com.unity3d.player.UnityPlayer"))
+		using (AndroidJavaObject currentActivity = jc.GetStatic<AndroidJavaObject>("currentActivity")) {
+			ad = new AndroidJavaObject("com.unity.wrapper.LeadBoltUnity",currentActivity);
 			ad.Call("loadAd", "LEADBOLT_SECTION_ID");
 		}
 	}

@@ -229,12 +229,12 @@ public class LevelGenerator : MonoBehaviour
 
 			if (playerObj.GetComponent<PlayerCharacter>().alive)
 			{
+				float backupSpeed = 0.06f;
 				for (int i = 0; i < parallaxBGs.Count; i++) // this might cause small errors, because it's frame oriented
 				{
-					float backupSpeed = 0.06f;
 					parallaxBGs[i].transform.Translate(new Vector3(backupSpeed, 0f, 0f));
-					nextParallaxPos += backupSpeed;
 				}
+				nextParallaxPos += backupSpeed;
 			}
 			if (myCamera.transform.position.x > nextParallaxPos - parallaxWidth)
 			{

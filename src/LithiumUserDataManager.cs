@@ -123,13 +123,13 @@ public class LithiumUserDataManager : IUserDataManager {
 		
 			node["records"]["levels"][level]["unlocked"].AsBool = record.unlocked;
 			node["records"]["levels"][level]["distance"].AsFloat = record.distance;
-			node["records"]["levels"][level]["tipperz"].AsFloat = record.tipperz;
-			node["records"]["levels"][level]["tokens"].AsFloat = record.tokens;
+			node["records"]["levels"][level]["tipperz"].AsInt = record.tipperz;
+			node["records"]["levels"][level]["tokens"].AsInt = record.tokens;
 			node["records"]["levels"][level]["totalDistance"].AsFloat = record.totalDistance;
-			node["records"]["levels"][level]["totalTipperz"].AsFloat = record.totalTipperz;
-			node["records"]["levels"][level]["totalTokens"].AsFloat = record.totalTokens;
-			node["records"]["levels"][level]["bossConquests"].AsFloat = record.bossConquests;
-			node["records"]["levels"][level]["deaths"].AsFloat = record.deaths;
+			node["records"]["levels"][level]["totalTipperz"].AsInt = record.totalTipperz;
+			node["records"]["levels"][level]["totalTokens"].AsInt = record.totalTokens;
+			node["records"]["levels"][level]["bossConquests"].AsInt = record.bossConquests;
+			node["records"]["levels"][level]["deaths"].AsInt = record.deaths;
 			
 		}		
 		// Overwrites the whole file with the serialized tree.

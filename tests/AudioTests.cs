@@ -48,17 +48,19 @@ public class AudioTests : GameTest
 	{
 		IFXManager fx = ServiceLocator.getFXManager();
 		Host.Run(0.1f);
+		fx.setVolume(0.5f);
 		int idle = fx.GetComponents<AudioSource>().Length;
 		fx.playFX(0);
 		Host.Run(0.5f);
 		fx.playFX(1);
 		AudioSource[] playing = fx.GetComponents<AudioSource>().Skip(idle).ToArray();
 		Assert.Equal(2, playing.Length);
-		Assert.True(playing.All(s => s.isPlaying));
+		Assert.True(playing.All(s => s.isPlaying && s.volume == 0.5f));
 		Host.Run(0.6f);
 		Assert.Equal(new[] { fx.tracks[1] }, fx.GetComponents<AudioSource>().Skip(idle).Select(s => s.clip));
 		Host.Run(0.6f);
 		Assert.Equal(idle, fx.GetComponents<AudioSource>().Length);
+		Assert.Equal(0.5f, fx.getVolume());
 	}
 
 	[Fact]

@@ -52,11 +52,13 @@ public class MenuTests : GameTest
 		Assert.True(RunUntil(() => Host.currentScene == "IntroScene", 5));
 		Tap(100, 100);
 		Assert.True(RunUntil(() => Host.currentScene == "CharacterSelectScene", 0.1f));
+		// below the screen's middle, Tipper's button is too (GUI y from the top: 576 to 864)
+		GameObject.Find("TipperCube").transform.position = new Vector3(-20, -10, 0);
 		Host.Frame();
-		Tap(600, 540);
+		Tap(600, 720);
 		Assert.Equal("CharacterSelectScene", Host.currentScene);
 		Assert.True(RunUntil(() => Drawn("Shop") != null, 6));
-		Tap(600, 540);
+		Tap(600, 720);
 		Assert.Equal(Characters.TIPPER, gm.CurrentCharacter);
 		Assert.Equal("LevelSelectScene", Host.currentScene);
 	}
@@ -85,6 +87,8 @@ public class MenuTests : GameTest
 		Host.Frame();
 		Assert.Contains("open ad", log.ToString());
 		Assert.Contains("AndroidJavaObject com.unity.wrapper.LeadBoltUnity.loadAd(LEADBOLT_SECTION_ID)", log.ToString());
+		gm.closeAd();
+		Assert.Contains("AndroidJavaObject com.unity.wrapper.LeadBoltUnity.destroyAd()", log.ToString());
 	}
 
 	[Fact]

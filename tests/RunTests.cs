@@ -137,6 +137,19 @@ public class RunTests : GameTest
 		Assert.Equal(0, afterPause);
 	}
 
+	// The three parallax backgrounds stand edge to edge after the first is moved ahead.
+	[Fact]
+	public void ParallaxBackgroundsStayEdgeToEdge()
+	{
+		ToLevel(0);
+		TapButton("Tap to fly!");
+		Host.Run(7);
+		float[] xs = Host.objects.Where(g => g.name.StartsWith("ParallaxImage")).Select(g => g.transform.position.x).OrderBy(x => x).ToArray();
+		Assert.True(xs[0] > 100);
+		Assert.InRange(xs[1] - xs[0], 149.5f, 150.5f);
+		Assert.InRange(xs[2] - xs[1], 149.5f, 150.5f);
+	}
+
 	// A stocked magnet is used at the start, and coins in its field are pulled to the player and counted.
 	[Fact]
 	public void StockedMagnetPullsCoins()

@@ -17,6 +17,7 @@ namespace MibeNix
 			AudioSource sound = gameObject.AddComponent<AudioSource>();
 			sound.clip = tracks[iFXTrack];
 			sound.loop = false;
+			sound.volume = audio.volume;
 			sound.Play();
 			
 			// Returns the clip's length in seconds.
@@ -39,7 +40,7 @@ namespace MibeNix
 			Component[] audio = gameObject.GetComponents<AudioSource>();
 			for (int i = 0; i < audio.Length; i++)
 			{
-				if (!((AudioSource)audio[i]).isPlaying)
+				if (audio[i] != this.audio && !((AudioSource)audio[i]).isPlaying)
 				{
 					Destroy(audio[i]);
 					// Only one finished source is removed per frame.

@@ -133,6 +133,7 @@ namespace UnityEngine
 				Physics2D.Step(fixedStep);
 			}
 			Time.deltaTime = frameTime * Time.timeScale;
+			Time.unscaledDeltaTime = frameTime;
 			scaledTime += Time.deltaTime;
 			realTime += frameTime;
 			Call("Update");

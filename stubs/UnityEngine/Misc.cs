@@ -38,6 +38,7 @@ namespace UnityEngine
 	public static class Time
 	{
 		public static float deltaTime;
+		public static float unscaledDeltaTime;
 		public static float timeScale = 1;
 	}
 
@@ -114,6 +115,7 @@ namespace UnityEngine
 	public class AndroidJavaObject : IDisposable
 	{
 		protected string className;
+		bool disposed;
 
 		public AndroidJavaObject(string className, params object[] args)
 		{
@@ -128,11 +130,14 @@ namespace UnityEngine
 
 		public void Call(string method, params object[] args)
 		{
+			if (disposed)
+				throw new ObjectDisposedException(className);
 			Debug.Log("AndroidJavaObject " + className + "." + method + "(" + string.Join(", ", args) + ")");
 		}
 
 		public void Dispose()
 		{
+			disposed = true;
 		}
 
 		public override string ToString()

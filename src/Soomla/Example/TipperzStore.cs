@@ -103,7 +103,7 @@ namespace Soomla.Example
 		
 		public static VirtualGood SPEED_BOOST_GOOD = new SingleUseVG(
 			"Speed Boost", 
-			"When fast isn&#39;t fast enough" ,
+			"When fast isn't fast enough" ,
 			SPEED_BOOST_GOOD_ITEM_ID,
 			new PurchaseWithVirtualItem(TIPPERZ_CURRENCY_ITEM_ID, 1000)
 		);
