@@ -66,14 +66,14 @@ public class CharacterSelection : MonoBehaviour
 			GUI.skin = blankSkin;
 	        if (GUI.Button(tipperRect, " "))
 	        {
-				ServiceLocator.getFXManager().playFX(2);
+				ServiceLocator.getFXManager().playFX((int)FXIndexes.MENU_BUTTON_SELECT);
 	            Debug.Log("Selected: " + Characters.TIPPER);
 	            gm.CurrentCharacter = Characters.TIPPER;
 	            Application.LoadLevel("LevelSelectScene");
 	        }
 	        if (GUI.Button(pippaRect, " "))
 	        {
-				ServiceLocator.getFXManager().playFX(2);
+				ServiceLocator.getFXManager().playFX((int)FXIndexes.MENU_BUTTON_SELECT);
 	            Debug.Log("Selected: " + Characters.PIPPA);
 	            gm.CurrentCharacter = Characters.PIPPA;
 	            Application.LoadLevel("LevelSelectScene");
@@ -83,12 +83,12 @@ public class CharacterSelection : MonoBehaviour
 			GUI.Label(new Rect(Screen.width * 0.3f, Screen.height * 0.4f, Screen.width * 0.4f, Screen.height * 0.4f), currentTexture);
 			
 			if (GUI.Button(new Rect (Screen.width * 0.1f, Screen.height * 0.8f, Screen.width * 0.4f, Screen.height * 0.2f), "Settings")) {
-				ServiceLocator.getFXManager().playFX(2);
+				ServiceLocator.getFXManager().playFX((int)FXIndexes.MENU_BUTTON_SELECT);
 				gm.paused = false;
 				Application.LoadLevelAdditive("SettingsScene");
 			}
 			if (GUI.Button(new Rect (Screen.width * 0.5f, Screen.height * 0.8f, Screen.width * 0.4f, Screen.height * 0.2f), "Shop")) {
-				ServiceLocator.getFXManager().playFX(2);
+				ServiceLocator.getFXManager().playFX((int)FXIndexes.MENU_BUTTON_SELECT);
 				gm.paused = false;
 				Soomla.StorefrontController.OpenStore();
 			}
@@ -111,7 +111,7 @@ public class CharacterSelection : MonoBehaviour
 		sa.animationName = "titleAppears"; 
 		float partTime = sa.skeletonDataAsset.GetSkeletonData(true).FindAnimation("titleAppears").duration; //get animation time
 		
-		ServiceLocator.getMusicManager().playBGMusic(0);
+		ServiceLocator.getMusicManager().playBGMusic((int)Music.TITLE);
 		
 		Debug.Log("Playing: " + 0);
 		

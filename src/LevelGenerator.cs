@@ -172,7 +172,7 @@ public class LevelGenerator : MonoBehaviour
 		Physics2D.IgnoreLayerCollision(9,10);
 		Physics2D.IgnoreLayerCollision(9, 11);
 
-		ServiceLocator.getMusicManager().playBGMusic(2);
+		ServiceLocator.getMusicManager().playBGMusic((int)BGMusicIndexes.LEVEL_REGULAR);
 
 	}
 
@@ -283,7 +283,7 @@ public class LevelGenerator : MonoBehaviour
 
 	public void bossTriggered()
 	{
-		ServiceLocator.getMusicManager().playBGMusic(6, ServiceLocator.getFXManager().playFX(3) * 0.8f);
+		ServiceLocator.getMusicManager().playBGMusic((int)BGMusicIndexes.LEVEL_REGULAR_BOSS, ServiceLocator.getFXManager().playFX(3) * 0.8f);
 		Debug.Log("triggered boss");
 		//reset the cam screen to have a proper center in bounds
 		Vector3 spawnPoint = Camera.main.ScreenToWorldPoint(new Vector2(Screen.width * bossSpawn.x, Screen.height * bossSpawn.y));
@@ -318,7 +318,7 @@ public class LevelGenerator : MonoBehaviour
 		if (bossExists)
 		{
 			bossBountyAvailable = bossBounty;
-			ServiceLocator.getMusicManager().playBGMusic(2);
+			ServiceLocator.getMusicManager().playBGMusic((int)BGMusicIndexes.LEVEL_REGULAR);
 			Debug.Log("bored boss");
 			((GameObject)bossInstance).GetComponent<BossLogic>().giveUp();
 			bossExists = false;

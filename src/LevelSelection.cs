@@ -39,7 +39,7 @@ public class LevelSelection : MonoBehaviour
 			}
 			if (GUILayout.Button(levelImages[i], GUILayout.Height(Screen.height * 0.5f), GUILayout.Width(Screen.width * (1f / levelsPerRow))))
 			{
-				ServiceLocator.getFXManager().playFX(2);
+				ServiceLocator.getFXManager().playFX((int)FXIndexes.MENU_BUTTON_SELECT);
 				if (lUser.getLevel(i).unlocked)
 				{
 

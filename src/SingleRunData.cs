@@ -297,7 +297,7 @@ public class SingleRunData : MonoBehaviour {
 		if(currentState == LevelStates.FORTUNE_TELLER){
 			currentState = LevelStates.RESULTS;
 		}
-		ServiceLocator.getMusicManager().playBGMusic(9);
+		ServiceLocator.getMusicManager().playBGMusic((int)Music.RESULTS);
 	}
 	
 	// accept being notified that the tutorial is finished
