@@ -122,10 +122,10 @@ public class LevelGenerator : MonoBehaviour
 		// sets up blank background objects
 		for (int i = 0; i < wallImages.Count; i++)
 		{
-			Object tempObject = Instantiate(bgList[0], new Vector3(0f, 0f, 0f), Quaternion.identity);
-			((GameObject)tempObject).GetComponent<SpriteRenderer>().sprite = wallImages[i];
-			((GameObject)tempObject).renderer.enabled = false;
-			bgPool.Add((GameObject)tempObject);
+			GameObject tempObject = (GameObject)Instantiate(bgList[0], new Vector3(0f, 0f, 0f), Quaternion.identity);
+			tempObject.GetComponent<SpriteRenderer>().sprite = wallImages[i];
+			tempObject.renderer.enabled = false;
+			bgPool.Add(tempObject);
 		}
 
 		for (int i = 0; i < 5; i++) {
@@ -149,10 +149,10 @@ public class LevelGenerator : MonoBehaviour
 
 		for (int i = 0; i < sequenceList.Count; i++)
 		{
-			Object tempObject = Instantiate(sequenceList[i], new Vector3(0f, 0f, 0f), Quaternion.identity);
-			((GameObject)tempObject).SetActive(false);
-			sequencePool.Add((GameObject)tempObject);
-			totalSequenceWeight += ((GameObject)tempObject).GetComponent<Sequence>().weight;
+			GameObject tempObject = (GameObject)Instantiate(sequenceList[i], new Vector3(0f, 0f, 0f), Quaternion.identity);
+			tempObject.SetActive(false);
+			sequencePool.Add(tempObject);
+			totalSequenceWeight += tempObject.GetComponent<Sequence>().weight;
 		}
 		for (int i = 0; i < 5; i++)
 		{
@@ -182,7 +182,7 @@ public class LevelGenerator : MonoBehaviour
 		{
 			if (Random.Range(0, 10000) < tokenChance)
 			{
-				Object tempObject = Instantiate(token, new Vector3(0f, 0f, 0f), Quaternion.identity);
+				Instantiate(token, new Vector3(0f, 0f, 0f), Quaternion.identity);
 			}
 
 			float playersTravel = playerObj.GetComponent<PlayerCharacter>().getDistance();

@@ -59,7 +59,7 @@ public class LevelSelection : MonoBehaviour
 			}
 			if (!lUser.getLevel(i).unlocked)
 			{
-				Rect backgroundRect = new Rect(Screen.width * (((float)x) / levelsPerRow), Screen.height * (0.5f * (float)(y)), Screen.width * (1f / levelsPerRow), Screen.height * 0.5f);
+				Rect backgroundRect = new Rect(Screen.width * (((float)x) / levelsPerRow), Screen.height * (0.5f * y), Screen.width * (1f / levelsPerRow), Screen.height * 0.5f);
 				GUI.DrawTexture(HalfSizeRect(backgroundRect), padlock);
 			}
 			x++;
