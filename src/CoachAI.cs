@@ -25,8 +25,8 @@ public class CoachAI : BossAI {
 
 	protected override void move() {
 		if (keepGoing) {
-			Vector3 lessCam = GameObject.Find("Main Camera").camera.ScreenToWorldPoint(new Vector3(0.1f, 0));
-			if (bossPos.x < lessCam.x) {
+			Vector3 onScreen = GameObject.Find("Main Camera").camera.ScreenToWorldPoint(new Vector3(0.1f, 0));
+			if (bossPos.x < onScreen.x) {
 				rigidbody2D.velocity = new Vector2(GameObject.Find("Player").GetComponent<PlayerCharacter>().speed * 1.1f, rigidbody2D.velocity.y);
 			}
 		}

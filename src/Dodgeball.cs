@@ -15,9 +15,9 @@ public class Dodgeball : MonoBehaviour {
 	void FixedUpdate() {
 		rigidbody2D.velocity = new Vector2(forward, verticalMove);
 		
-		Vector3 lessCam = GameObject.Find("Main Camera").camera.ScreenToWorldPoint(new Vector3(Screen.width * -1f, 0)); //left side of screen
-		Vector3 moreCam = GameObject.Find("Main Camera").camera.ScreenToWorldPoint(new Vector3(Screen.width * 2f, 0)); //right side of screen
-		if ((gameObject.transform.position.x < lessCam.x) || (gameObject.transform.position.x > moreCam.x)) {
+		Vector3 leftSide = GameObject.Find("Main Camera").camera.ScreenToWorldPoint(new Vector3(Screen.width * -1f, 0)); //left side of screen
+		Vector3 rightSide = GameObject.Find("Main Camera").camera.ScreenToWorldPoint(new Vector3(Screen.width * 2f, 0)); //right side of screen
+		if ((gameObject.transform.position.x < leftSide.x) || (gameObject.transform.position.x > rightSide.x)) {
 			DestroyObject(gameObject);
 		}
 	}

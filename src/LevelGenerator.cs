@@ -300,14 +300,14 @@ public class LevelGenerator : MonoBehaviour
 			{
 				break; // no sequences to get rid of
 			}
-			GameObject fartest = spriteList[last];
-			size = fartest.transform.position.x;
-			if (fartest.transform.position.x > myCamera.transform.position.x + 300)
+			GameObject farthest = spriteList[last];
+			size = farthest.transform.position.x;
+			if (farthest.transform.position.x > myCamera.transform.position.x + 300)
 			{
 				spriteList.RemoveAt(last);
-				fartest.SetActive(false);
-				sequencePool.Add(fartest);
-				totalSequenceWeight += fartest.GetComponent<Sequence>().weight;
+				farthest.SetActive(false);
+				sequencePool.Add(farthest);
+				totalSequenceWeight += farthest.GetComponent<Sequence>().weight;
 			}
 			
 		}
@@ -363,13 +363,13 @@ public class LevelGenerator : MonoBehaviour
 		{ // drones
 			for (int check = 0; check < sequencePool.Count; check++)
 			{
-				SequenceType deadly = sequencePool[check].GetComponent<Sequence>().type;
-				if (deadly == SequenceType.DRONELAND)
+				SequenceType seqType = sequencePool[check].GetComponent<Sequence>().type;
+				if (seqType == SequenceType.DRONELAND)
 				{
 					bossBountyAvailable--;
 					return check;
 				}
-				if (deadly == SequenceType.OTHER || deadly == SequenceType.TIPPERFLOOD)
+				if (seqType == SequenceType.OTHER || seqType == SequenceType.TIPPERFLOOD)
 				{
 					selection = check;
 				}

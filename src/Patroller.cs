@@ -15,11 +15,11 @@ public class Patroller : MonoBehaviour {
 	// Update is called once per frame
 	void Update () {
 		time++;
-		var vertical_pos = Mathf.Sin(time * 0.05f* frequencyMultiplier);
-		vertical_pos *= 30 * amplitudeMultiplier;
-		var velocity = new Vector2(lateralMotion, vertical_pos);
+		var waveSpeed = Mathf.Sin(time * 0.05f* frequencyMultiplier);
+		waveSpeed *= 30 * amplitudeMultiplier;
+		var velocity = new Vector2(lateralMotion, waveSpeed);
 		if (!vertical) {
-			velocity = new Vector2(vertical_pos, lateralMotion);
+			velocity = new Vector2(waveSpeed, lateralMotion);
 		}
 		rigidbody2D.velocity = velocity;
 		if (gameObject.transform.position.x < Camera.main.ScreenToWorldPoint(new Vector2(Screen.width * -.9f, 0)).x) {

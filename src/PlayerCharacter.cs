@@ -128,7 +128,7 @@ public class PlayerCharacter: MonoBehaviour
 		
 		distanceTravelled = (transform.position.x - startX)*0.025f; //0.025 ought to be close to accurate
 		
-		float tempY = rigidbody2D.velocity.x;
+		float velocityX = rigidbody2D.velocity.x;
 		
 		float tempTap = 0.0f; //flag mechanism so that the tap occurs once per fixed update, and not more often than this
 		Vector2 newSpeed = new Vector2(0,0);
@@ -152,7 +152,7 @@ public class PlayerCharacter: MonoBehaviour
 			rigidbody2D.velocity = newSpeed;
 		}
 		
-		if(tempY < 1.0f)
+		if(velocityX < 1.0f)
 		{
 			//if the player is no longer alive, and their velocity has stopped, and the ending falling animation is playing
 			if(rigidbody2D.velocity.y == 0.0f && !alive & sa.animationName == "fallMiddle")

@@ -37,10 +37,10 @@ public class TeacherAI : BossAI
 	
 	protected override void move(){
 		if(keepGoing){
-			Vector3 mainCam = GameObject.Find("Main Camera").camera.ScreenToWorldPoint(new Vector3(0.1f, 0)); // essentially how close teacher gets to player
+			Vector3 onScreen = GameObject.Find("Main Camera").camera.ScreenToWorldPoint(new Vector3(0.1f, 0)); // essentially how close teacher gets to player
 			// It only speeds up while behind that point, to 1.1 times the player's speed with its
 			// vertical velocity kept; once level or ahead, nothing is set here.
-			if(bossPos.x<mainCam.x){
+			if(bossPos.x<onScreen.x){
 				rigidbody2D.velocity = new Vector2(GameObject.Find("Player").GetComponent<PlayerCharacter>().speed*1.1f, rigidbody2D.velocity.y);
 			}
 		}

@@ -37,12 +37,12 @@ namespace MibeNix
 
 		void Update()
 		{
-			Component[] audio = gameObject.GetComponents<AudioSource>();
-			for (int i = 0; i < audio.Length; i++)
+			AudioSource[] sources = gameObject.GetComponents<AudioSource>();
+			for (int i = 0; i < sources.Length; i++)
 			{
-				if (audio[i] != this.audio && !((AudioSource)audio[i]).isPlaying)
+				if (sources[i] != audio && !sources[i].isPlaying)
 				{
-					Destroy(audio[i]);
+					Destroy(sources[i]);
 					// Only one finished source is removed per frame.
 					break;
 				}
